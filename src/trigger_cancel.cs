@@ -13,7 +13,7 @@ public class trigger_cancel : MonoBehaviour {
 	void Update () {
 	
 	}
-	private void onTriggerStay(Collider col){
+	private void OnTriggerStay(Collider col){
 		// Matches by name, so any object sharing Fingerss's name also counts.
 		if(col.gameObject.name == Fingerss.name){
 			print("In is trigger");
