@@ -24,9 +24,10 @@ public static class Scenes
     /// <summary>other's collider enters and stays in the trigger of name.</summary>
     public static void Touch(string name, string other)
     {
+        var trigger = GameObject.Find(name);
         var collider = GameObject.Find(other).GetComponent<Collider>();
-        GameObject.Find(name).SendMessage("OnTriggerEnter", collider);
-        GameObject.Find(name).SendMessage("OnTriggerStay", collider);
+        trigger.SendMessage("OnTriggerEnter", collider);
+        trigger.SendMessage("OnTriggerStay", collider);
     }
 
     static GameObject Make(string name, float x = 0, float y = 0, float z = 0)
