@@ -14,7 +14,7 @@ public class LevelManager : MonoBehaviour
     public AsyncOperation redbar;
     public GameObject[] Level;
     public bool loadingbar = false;
-    float c;
+    float cycleX;
     public int ScaleChange = 0;
 
 
@@ -166,10 +166,10 @@ public class LevelManager : MonoBehaviour
             {
                 // Maps load progress to an x position: 0 gives -2, 0.5 gives 0.5, and 1 would give
                 // 3, the same x the isDone branch uses.
-                c = redbar.progress * 5;
-                c = c - 2;
-                print(c);
-                Cycle.transform.position = new Vector3(c, -0.8f, 0);
+                cycleX = redbar.progress * 5;
+                cycleX = cycleX - 2;
+                print(cycleX);
+                Cycle.transform.position = new Vector3(cycleX, -0.8f, 0);
             }
         }
     }
