@@ -7,7 +7,7 @@ using Xunit;
 // The stand-in engine is static state: the tests run one at a time, each from a freshly loaded scene.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class ScriptTests
 {
     static void Load(int index)
     {
